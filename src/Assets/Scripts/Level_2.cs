@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class level_2_go : MonoBehaviour
+{
+    public void Play_level()
+    {
+        SceneManager.LoadScene("Level_2");
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Manifestuj_Level_3 : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        PlayerPrefs.SetInt("level_1", 4);
+    }
+}

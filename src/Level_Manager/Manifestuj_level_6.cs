@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Manifestuj_level_6 : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        PlayerPrefs.SetInt("level_1", 7);
+    }
+
+}

@@ -40,7 +40,11 @@ public static class Game
 
     public static void Tap(string line)
     {
-        if (line.StartsWith("wait ")) { Engine.Run(float.Parse(line.Substring(5), CultureInfo.InvariantCulture)); return; }
+        if (line.StartsWith("wait ") && float.TryParse(line.Substring(5), NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+        {
+            Engine.Run(seconds);
+            return;
+        }
         Engine.StartAll();
         var parts = line.Split('.');
         var type = parts.Length == 2 ? scripts.GetType(parts[0]) : null;

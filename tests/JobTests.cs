@@ -134,6 +134,8 @@ public class JobTests
         Assert.Equal(4.2f, Deer.velocity.x, 3); // still in the air: no second leap
         Play("Restart_button_script.Restart_button_hold", "Deer_addforce.Jump_button_down2", "wait 3", "Deer_addforce.Jump_button_up2");
         Assert.Equal(8.4f, Deer.velocity.x, 3);
+        Play("Restart_button_script.Restart_button_hold", "wait 29.7", hold1s); // held across 30 s
+        Assert.Equal(4.2f, Deer.velocity.x, 3);
     }
 
     [Fact]

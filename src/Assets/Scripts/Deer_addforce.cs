@@ -43,7 +43,7 @@ public class Deer_addforce : MonoBehaviour
         {
             yield return new WaitForSeconds(0.5f);
             playtime = playtime + 1;
-            seconds = playtime % 60;
+            seconds = playtime;
         }
     }
 

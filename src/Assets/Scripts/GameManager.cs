@@ -44,8 +44,6 @@ public class GameManager : MonoBehaviour
 
     void Start()
     {
-        int wybrany_skin = PlayerPrefs.GetInt("wybrany_skin");
-
         for (int i = 0; i < PlayerPrefs.GetInt("wybrany_skin"); ++i)
         {
             trail_skin_1.SetActive(true);
@@ -144,8 +142,6 @@ public class GameManager : MonoBehaviour
     {
         gameover_panel.SetActive(true);
 
-        int isNewScore = PlayerPrefs.GetInt(score.text);
-
         endgamescore.text = score.text;
 
         int calydystans = (int)Mathf.Round(player.position.x);
@@ -171,11 +167,7 @@ public class GameManager : MonoBehaviour
     {
         gamewin_panel.SetActive(true);
 
-        int wyjscieZpoziomu = PlayerPrefs.GetInt(score.text);
-
         endgamescore2.text = score.text;
-
-        int czasDoNastepnegoLevelu = PlayerPrefs.GetInt(czas.text);
 
         endgameCzas.text = czas.text;
 

@@ -14,7 +14,7 @@ public class Deer_addforce : MonoBehaviour
     bool isTouchingGround;
 
     public int playtime;
-    private int seconds;
+    private int halfSeconds;
 
     float Wcisniecie_czas;
     float Puszczenie_czas;
@@ -43,7 +43,7 @@ public class Deer_addforce : MonoBehaviour
         {
             yield return new WaitForSeconds(0.5f);
             playtime = playtime + 1;
-            seconds = playtime;
+            halfSeconds = playtime;
         }
     }
 
@@ -71,14 +71,14 @@ public class Deer_addforce : MonoBehaviour
 
     public void Jump_button_down2()
     {
-        Wcisniecie_czas = seconds;
+        Wcisniecie_czas = halfSeconds;
     }
 
     public void Jump_button_up2()
     {
         if (isTouchingGround == true)
         {
-            Puszczenie_czas = seconds;
+            Puszczenie_czas = halfSeconds;
 
             Roznica = Puszczenie_czas - Wcisniecie_czas;
 

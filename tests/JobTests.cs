@@ -1,4 +1,4 @@
-// One test a job (DESIGN.md's numbers), played through the example's scenes and taps, from a first run ever.
+// One test for each of the game's jobs, played through the example's scenes and taps, from a first run ever.
 using System;
 using System.IO;
 using System.Linq;
